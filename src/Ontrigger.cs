@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Lists of cars and hurdles for a road piece, which the methods below activate.
+/// Lists of cars and hurdles for a road piece, which the player's entry activates.
 /// </summary>
 public class Ontrigger : MonoBehaviour {
 	public Transform POS;
@@ -19,6 +19,10 @@ public class Ontrigger : MonoBehaviour {
 	     
 	}
 	void OnTriggerEnter(Collider other){
+		if(other.tag=="Player"){
+			activeCars();
+			activeHurdles();
+		}
 	}
 	
 	  void activeCars(){

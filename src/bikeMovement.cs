@@ -29,10 +29,9 @@ public class bikeMovement : MonoBehaviour {
 		GameObject ragInst; 
 		public float parallelSpeed=29;
 		/// <summary>
-		/// Starts at 1 while health is 1, so the first hit raises it to 2 and the equality in
-		/// bikerHit never matches.
+		/// Starts at 0, so with health 1 the first hit makes the biker fall.
 		/// </summary>
-		public int bikerHitCount=1;
+		public int bikerHitCount=0;
 		int bikerHealth=1;
 		/// <summary>
 		/// HitOnce lets a single attack animation send enemyAttack only once; playDefaultAnim sets

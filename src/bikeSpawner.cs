@@ -21,9 +21,12 @@ public class bikeSpawner : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
 		if(other.tag=="Player"){
-				// The player entering only picks a random number; no spawn coroutine is started
-				// from here.
+				// One of the three values spawns a harmless bike, the other two a chasing one.
 				random=Random.Range(1,4);
+				if(random==1)
+					StartCoroutine(spawnBikerHarmless());
+				else
+					StartCoroutine(spawnBiker());
 		}
 	}
 	
@@ -41,7 +44,7 @@ public class bikeSpawner : MonoBehaviour {
 		obj.rigidbody.velocity=bikeStartSpeed;
 		obj.collider.enabled=false;
 		
-		StartCoroutine(enableBikeCollider());
+		StartCoroutine(enableBikeCollider(obj));
 	}
 	
 	////////HARMLESS Bikes////////////
@@ -60,16 +63,15 @@ public class bikeSpawner : MonoBehaviour {
 		// A harmless bike is kept out of chase mode and moves fast, at 90.
 		obj.GetComponent<bikeMovement>().moveSpeed=90;
 		obj.GetComponent<bikeMovement>().chasing=false;
-		StartCoroutine(enableBikeCollider());
+		StartCoroutine(enableBikeCollider(obj));
 		Debug.Log("harmless bike speed is: "+obj.rigidbody.velocity);
 	}
 	
 	/// <summary>
-	/// Turns on the collider of the latest spawned bike; a spawn inside 1.2 seconds replaces obj,
-	/// so the earlier bike stays without collider.
+	/// Turns on the collider of the bike it was started for, 1.2 seconds after its spawn.
 	/// </summary>
-	IEnumerator enableBikeCollider(){
+	IEnumerator enableBikeCollider(GameObject bike){
 		yield return new WaitForSeconds(1.2f);
-		obj.collider.enabled=true;
+		bike.collider.enabled=true;
 	}
 }

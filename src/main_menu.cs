@@ -275,6 +275,7 @@ public class main_menu : MonoBehaviour {
                 if (GUI.Button(play_btn_bikeR, string.Empty, play_btn_bike)) {
                     sound_manager.Instance.play_click_sound();
                     is_loading = true;
+                    gameObject.SendMessage("GetValues", selected_bike);
                     StartCoroutine(load_level());
                 }
             } else {

@@ -72,15 +72,14 @@ public class sound_manager : Singleton<sound_manager> {
 	public void play_amazing_sound(){
 		
 		if(GameManager.isSoundMute==false){
-		// Range(1,4) gives 1 to 3; 3 plays the laugh, so amazing_3 is loaded but never played
-		// here.
+		// Range(1,4) gives 1 to 3, one for each amazing sound.
 		int temp=Random.Range(1,4);
 		if(temp==1)
 		audio.PlayOneShot(amazing_1);
 		else if(temp==2)
 		audio.PlayOneShot(amazing_2);
 		else if(temp==3)
-		audio.PlayOneShot(laugh_sound);
+		audio.PlayOneShot(amazing_3);
 		}
 	}
 	

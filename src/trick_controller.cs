@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On start_the_action, parents this object to the rot_parent object and plays its rotation
-/// animation.
+/// On start_the_action, parents this object to the rot_parent object, plays its rotation
+/// animation and starts the player's traffic requests.
 /// </summary>
 public class trick_controller : MonoBehaviour {
 	GameObject Player;
@@ -20,6 +20,7 @@ public class trick_controller : MonoBehaviour {
 		transform.parent=rot_object.transform;
 		
 		rot_object.animation.Play("rot_anim");
+		Player.SendMessage("start_car_spawning");
 	}
 
 }

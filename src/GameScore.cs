@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameScore : MonoBehaviour {
+	public int points;
+	public static int car_destroyed;
+}
