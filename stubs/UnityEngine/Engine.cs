@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's core: the scene, the frame loop, messages by name, invokes, coroutines,
 // destroying, copying prefabs, level loads, trigger contacts and the printed output. The host drives it.
+// A level asked for by LoadLevelAsync loads at the end of the next frame, so the frame that asked can draw a loading screen.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,7 +25,7 @@ namespace UnityEngine {
 		static HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 		static Dictionary<KeyValuePair<Type, string>, MethodInfo> methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
 		static double now;
-		static int frame;
+		static int frame, pending_frame;
 		static string pending_level;
 		static AsyncOperation pending_operation;
 
@@ -95,7 +96,7 @@ namespace UnityEngine {
 					destroys.Remove(d);
 					DestroyNow(d.Key);
 				}
-			if (pending_level != null) {
+			if (pending_level != null && frame > pending_frame) {
 				string level = pending_level;
 				pending_level = null;
 				Load(level, true);
@@ -166,6 +167,7 @@ namespace UnityEngine {
 		}
 		internal static AsyncOperation LoadLevelAsync (string name) {
 			pending_level = name;
+			pending_frame = frame;
 			pending_operation = new AsyncOperation();
 			return pending_operation;
 		}
