@@ -199,7 +199,7 @@ public static class Levels {
 
 	/// <summary>A car facing +X; a prefab when asked, else an inactive car of a road piece.</summary>
 	static GameObject Car (string name, float x, float y, float z, bool prefab) {
-		GameObject car = Box(Make(name, x, y, z, typeof(Rigidbody), typeof(carMovement)), 4, 2, 2, false);
+		GameObject car = Box(Make(name, x, y, z, typeof(Rigidbody), typeof(carMovement)), 4, 3, 2, false);
 		car.tag = "car";
 		car.transform.eulerAngles = new Vector3(0, 90, 0);
 		Get<carMovement>(car).speed = 10;
