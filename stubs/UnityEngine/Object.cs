@@ -51,7 +51,6 @@ namespace UnityEngine {
 		internal bool kept, prefab, awoken;
 		public bool activeSelf { get; internal set; }
 
-		public GameObject () : this("New Game Object") { }
 		public GameObject (string name, params Type[] components) {
 			this.name = name;
 			activeSelf = true;
@@ -90,7 +89,6 @@ namespace UnityEngine {
 		public void SendMessage (string method) { Engine.Send(this, method, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage (string method, object value) { Engine.Send(this, method, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage (string method, SendMessageOptions options) { Engine.Send(this, method, null, options); }
-		public void SendMessage (string method, object value, SendMessageOptions options) { Engine.Send(this, method, value, options); }
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
@@ -115,7 +113,6 @@ namespace UnityEngine {
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public bool CompareTag (string t) { return gameObject.tag == t; }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent (string type) { return gameObject.GetComponent(type); }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider collider { get { return gameObject.collider; } }
 		public Animation animation { get { return gameObject.animation; } }

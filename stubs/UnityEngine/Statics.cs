@@ -9,8 +9,8 @@ namespace UnityEngine {
 		public static float time { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, Return, Space }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { None, Escape }
+	public enum TouchPhase { Began, Ended }
 
 	public struct Touch {
 		public Vector2 position;
@@ -26,7 +26,7 @@ namespace UnityEngine {
 	}
 
 	public static class SleepTimeout { public const int NeverSleep = -1; }
-	public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight }
+	public enum ScreenOrientation { Portrait, LandscapeLeft }
 
 	public static class Screen {
 		public static int width = 1280, height = 800;
