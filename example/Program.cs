@@ -32,6 +32,9 @@ public static class Program {
 		case "touch": Engine.Touch(Number(word[1]), Number(word[2])); Engine.Step(frame); break;
 		case "send":
 			GameObject target = GameObject.Find(word[1]);
+			if (target == null)
+				foreach (Transform t in (Transform[])UnityEngine.Object.FindSceneObjectsOfType(typeof(Transform)))
+					if (target == null && t.name.Contains(word[1])) target = t.gameObject;
 			if (target == null) Engine.Log("no active object " + word[1]);
 			else if (word.Length < 4) target.SendMessage(word[2]);
 			else if (word[3].Contains('.')) target.SendMessage(word[2], Number(word[3]));
