@@ -148,7 +148,11 @@ public class GoogleMobileAdsImplement : MonoBehaviour
             adUnitId = "YOUR_BANNER_AD_UNIT_ID";
         }
 
-        // Create a smart banner at the bottom of the screen.
+        // Destroy the previous banner, then create a smart banner at the bottom of the screen.
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
         bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 
 
@@ -186,7 +190,11 @@ public class GoogleMobileAdsImplement : MonoBehaviour
 			adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID_2";
         }
 
-        // Create an interstitial.
+        // Destroy the previous interstitial, then create a new one.
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(adUnitId);
 
         // Register for ad events.

@@ -123,10 +123,10 @@ public class bikeMovement : MonoBehaviour {
 							if(hitOnce){
 								target.SendMessage("enemyAttack");
 								hitOnce=false;
+								// Returns to DriveLoop after the attack clip's length; only the attack
+								// that sent enemyAttack starts it.
+								StartCoroutine( playDefaultAnim(childObject.animation["attack2"].length));
 							}
-							// Returns to DriveLoop after the attack clip's length; each frame of
-							// contact starts another such coroutine.
-							StartCoroutine( playDefaultAnim(childObject.animation["attack2"].length));
 						}
 					}
 				
@@ -147,8 +147,8 @@ public class bikeMovement : MonoBehaviour {
 							if(hitOnce){
 								target.SendMessage("enemyAttack");
 								hitOnce=false;
+								StartCoroutine( playDefaultAnim(childObject.animation["attack1"].length));
 							}
-							StartCoroutine( playDefaultAnim(childObject.animation["attack1"].length));
 							
 						}
 					}

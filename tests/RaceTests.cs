@@ -163,6 +163,13 @@ public class RaceTests {
 		Assert.True(biker.transform.Find("CBR_Animated").animation.IsPlaying("attack1"));
 		Game.Run("wait 2");
 		Assert.False(biker.chasing);
+		bikeMovement beside = Spawn(prefab, Player().position + new Vector3(0, 0, -2)).GetComponent<bikeMovement>();
+		int from = Engine.output.Count;
+		for (int i = 0; i < 60; i++) {
+			beside.transform.position = Player().position + new Vector3(0, 0, -2);
+			Game.Frames(1);
+		}
+		Assert.Equal(3, Engine.output.Skip(from).Count(line => line == "Sound fx_kick"));
 
 		bikeMovement blocked = Spawn(prefab, new Vector3(0, 0, 60)).GetComponent<bikeMovement>();
 		bikeMovement slowed = Spawn(prefab, new Vector3(0, 0, 90)).GetComponent<bikeMovement>();
