@@ -34,7 +34,6 @@ public class close_call_hit : MonoBehaviour {
 
     public void create_text_score() {
         GameObject text = Instantiate(pts_text, trans_pts_text.position, Quaternion.identity) as GameObject;
-        TextMesh t = text.GetComponent("TextMesh") as TextMesh;
         text.transform.eulerAngles = new Vector3(45, 0, 0);
 
         // The angle is set again after parenting so the text keeps a world tilt of 45 degrees on

@@ -30,7 +30,7 @@ public class sound_manager : Singleton<sound_manager> {
 		
 		// Adds the AudioSource that the audio property plays through; none is needed on the
 		// prefab.
-		AudioSource temp=gameObject.AddComponent<AudioSource>();
+		gameObject.AddComponent<AudioSource>();
 		
 		click_sound=Resources.Load("fx_button") as AudioClip;
 		kick_sound=Resources.Load("fx_kick") as AudioClip;
