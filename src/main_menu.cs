@@ -136,7 +136,7 @@ public class main_menu : MonoBehaviour {
         if (is_loading) {
             // Drawn before the GUI matrix is set, so it uses the scale left from the previous
             // frame, which still covers the 1280x800 layout.
-            GUI.DrawTexture(new Rect(0, 0, 1280, 800), trans_black);
+            GUI.DrawTexture(new Rect(0, 0, native_width, native_height), trans_black);
             GUI.Label(new Rect(Screen.width / 2, Screen.height / 2, 0, 0), "Loading ...", loading_style);
             return;
         }
